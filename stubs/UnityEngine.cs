@@ -142,7 +142,7 @@ namespace UnityEngine {
 				if (to != copy.transform)
 					copy.Add (to);
 			}
-			foreach (Transform child in transform.children.ToArray ())
+			foreach (Transform child in transform.children)
 				child.gameObject.Copy (copy.transform);
 			return copy;
 		}
