@@ -148,19 +148,19 @@ public class gameplayProperties : MonoBehaviour {
 	void Update () {
 
 		// On Android the device back key arrives as KeyCode.Escape. This block mirrors
-		// BackFunctionality and also shows an interstitial in each branch.
+		// BackFunctionality and also shows an interstitial when it leaves a gameplay screen.
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 
 			SoundManager.instance.audioSource3.Stop();
 			SoundManager.instance.ButtonClick ();
 			SoundManager.instance.audioSource2.Stop();
 
-			if (selectionMenu != null) {
+			if (selectionMenuProp != null && selectionMenuProp.activeSelf) {
 				SoundManager.instance.backGroundMusicPlay ();
 				mainMenu.SetActive (true);
 				Destroy (selectionMenuProp);
 			}
-			if (char1Gameplay != null) {
+			if (char1GameplayProp != null) {
 
 				selectionMenuProp.SetActive (true);
 				GameObject.Find ("char1").transform.localPosition = new Vector3 (-100, 100, 0);
@@ -180,7 +180,7 @@ public class gameplayProperties : MonoBehaviour {
 				BannerShow.Instance.showInterstital ();
 			}
 
-			if (char2Gameplay != null) {
+			if (char2GameplayProp != null) {
 
 				selectionMenuProp.SetActive (true);
 				GameObject.Find ("char2").transform.localPosition = new Vector3 (100, 100, 0);
@@ -200,7 +200,7 @@ public class gameplayProperties : MonoBehaviour {
 				BannerShow.Instance.showInterstital ();
 			}
 
-			if (char3Gameplay != null) {
+			if (char3GameplayProp != null) {
 
 				selectionMenuProp.SetActive (true);
 				GameObject.Find ("char3").transform.localPosition = new Vector3 (-100, -140, 0);
@@ -220,7 +220,7 @@ public class gameplayProperties : MonoBehaviour {
 				BannerShow.Instance.showInterstital ();
 			}
 
-			if (char4Gameplay != null) {
+			if (char4GameplayProp != null) {
 
 				selectionMenuProp.SetActive (true);
 				GameObject.Find ("char4").transform.localPosition = new Vector3 (100, -140, 0);
@@ -252,12 +252,12 @@ public class gameplayProperties : MonoBehaviour {
 		SoundManager.instance.ButtonClick ();
 		SoundManager.instance.audioSource2.Stop();
 
-		if (selectionMenu != null) {
+		if (selectionMenuProp.activeSelf) {
 			SoundManager.instance.backGroundMusicPlay ();
 			mainMenu.SetActive (true);
 			Destroy (selectionMenuProp);
 		}
-		if (char1Gameplay != null) {
+		if (char1GameplayProp != null) {
 
 			selectionMenuProp.SetActive (true);
 			// Puts each card back into its slot on the selection screen: char1 at (-100, 100),
@@ -278,7 +278,7 @@ public class gameplayProperties : MonoBehaviour {
 			Destroy (char1GameplayProp);
 		}
 
-		if (char2Gameplay != null) {
+		if (char2GameplayProp != null) {
 
 			selectionMenuProp.SetActive (true);
 			GameObject.Find ("char2").transform.localPosition = new Vector3 (100, 100, 0);
@@ -296,7 +296,7 @@ public class gameplayProperties : MonoBehaviour {
 			Destroy (char2GameplayProp);
 		}
 
-		if (char3Gameplay != null) {
+		if (char3GameplayProp != null) {
 
 			selectionMenuProp.SetActive (true);
 			GameObject.Find ("char3").transform.localPosition = new Vector3 (-100, -140, 0);
@@ -314,7 +314,7 @@ public class gameplayProperties : MonoBehaviour {
 			Destroy (char3GameplayProp);
 		}
 
-		if (char4Gameplay != null) {
+		if (char4GameplayProp != null) {
 
 			selectionMenuProp.SetActive (true);
 			GameObject.Find ("char4").transform.localPosition = new Vector3 (100, -140, 0);

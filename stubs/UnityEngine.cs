@@ -12,6 +12,26 @@ namespace UnityEngine {
 	public class Object {
 
 		public string name;
+		internal bool destroyed;
+
+		/// <summary>
+		/// As in Unity, an object that has been destroyed equals null.
+		/// </summary>
+		public static bool operator == (Object a, Object b) {
+			return ReferenceEquals (a, b) || a is null && b.destroyed || b is null && a.destroyed;
+		}
+
+		public static bool operator != (Object a, Object b) {
+			return !(a == b);
+		}
+
+		public override bool Equals (object other) {
+			return base.Equals (other);
+		}
+
+		public override int GetHashCode () {
+			return base.GetHashCode ();
+		}
 
 		/// <summary>
 		/// Copies the whole hierarchy as "name(Clone)", with no parent.
@@ -148,6 +168,7 @@ namespace UnityEngine {
 		}
 
 		internal void Remove () {
+			destroyed = true;
 			Player.scene.Remove (this);
 			foreach (Transform child in transform.children.ToArray ())
 				child.gameObject.Remove ();

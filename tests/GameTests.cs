@@ -45,23 +45,33 @@ public class GameTests {
 	}
 
 	// Played twice, so a back button that kept the first screen's handler would run it again.
-	[Theory]
-	[InlineData ("play")]
-	[InlineData ("play", "char2")]
-	public void BackReturnsToTheMainMenu (params string[] words) {
-		Run ("play", "back");
-		Run (words);
+	[Fact]
+	public void BackReturnsToTheMainMenu () {
+		Run ("play", "back", "play");
 		Assert.Equal (new[] { "> back", "[audio] ButtonClick", "[audio] BackGroundMusic", "screen: MainMenu" }, Run ("back"));
 	}
 
 	[Fact]
-	public void EscapeReturnsToTheMainMenuOnlyWhenPressed () {
+	public void BackOnAGameplayScreenReturnsToTheSelection () {
+		Run ("play", "char2");
+		Assert.Equal (new[] { "> back", "[audio] ButtonClick", "screen: MainCharacterSelectionPanel(Clone)" }, Run ("back"));
+	}
+
+	[Fact]
+	public void EscapeReturnsToTheSelectionOnlyWhenPressed () {
 		Run ("play", "char3");
 		Player.Frame (null);
 		Assert.NotNull (GameObject.Find ("MainGamePlayPanelForCharacter3(Clone)"));
-		Assert.Null (GameObject.Find ("MainMenu"));
-		string ad = "[ad] interstitial";
-		Assert.Equal (new[] { "> escape", "[audio] ButtonClick", "[audio] BackGroundMusic", ad, ad, ad, ad, "screen: MainMenu" }, Run ("escape"));
+		Assert.Equal (new[] { "> escape", "[audio] ButtonClick", "[ad] interstitial", "screen: MainCharacterSelectionPanel(Clone)" }, Run ("escape"));
+	}
+
+	// Before the selection was ever opened, and after it was destroyed by going back.
+	[Theory]
+	[InlineData]
+	[InlineData ("play", "back")]
+	public void EscapeOnTheMainMenuStaysThere (params string[] words) {
+		Run (words);
+		Assert.Equal (new[] { "> escape", "[audio] ButtonClick", "screen: MainMenu" }, Run ("escape"));
 	}
 
 	[Fact]
