@@ -62,6 +62,7 @@ public class GameTests {
 		Run ("play", "char3");
 		Player.Frame (null);
 		Assert.NotNull (GameObject.Find ("MainGamePlayPanelForCharacter3(Clone)"));
+		Assert.Null (GameObject.Find ("MainMenu"));
 		Assert.Equal (new[] { "> escape", "[audio] ButtonClick", "[ad] interstitial", "screen: MainCharacterSelectionPanel(Clone)" }, Run ("escape"));
 	}
 
